@@ -1,5 +1,6 @@
 using System;
 
+namespace Cipher {
 /// <summary>
 /// The value is kept both as text in store and as an int in number. Value reads only store.
 /// </summary>
@@ -43,4 +44,5 @@ public class CipherInt
 
         }
     }
+}
 }

@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Frame choice with attack 400 and barrier 70; it passes 2 to Init, the same number as
-/// FrameItme_2.
+/// Frame choice 3, shown as attack 400 and barrier 70.
 /// </summary>
 public class FrameItme_3 : P_Popup
 {
@@ -14,7 +13,7 @@ public class FrameItme_3 : P_Popup
     #region Func
     void Awake()
     {
-        Init(2);
+        Init(3);
     }
 
     void Start()

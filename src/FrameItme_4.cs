@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Frame choice with attack 500 and barrier 80; it passes 2 to Init.
+/// Frame choice 4, shown as attack 500 and barrier 80.
 /// </summary>
 public class FrameItme_4 : P_Popup
 {
@@ -13,7 +13,7 @@ public class FrameItme_4 : P_Popup
     #region Func
     void Awake()
     {
-        Init(2);
+        Init(4);
     }
 
     void Start()

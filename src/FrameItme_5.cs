@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Frame choice with attack 600 and barrier 90; it passes 2 to Init.
+/// Frame choice 5, shown as attack 600 and barrier 90.
 /// </summary>
 public class FrameItme_5 : P_Popup
 {
@@ -13,7 +13,7 @@ public class FrameItme_5 : P_Popup
     #region Func
     void Awake()
     {
-        Init(2);
+        Init(5);
     }
 
     void Start()

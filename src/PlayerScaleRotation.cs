@@ -35,6 +35,7 @@ public class PlayerScaleRotation : MonoBehaviour
 		{	
 			// 폭발파편
 			GetComponent<PlayerExplosion> ()._PlayerExplosion ();
+			FindObjectOfType<SoundManager>().SendMessage("Lose");
 			optionEvent.Vibration();	// 진동
 			transform.localScale = new Vector3(0, 0, 0);
 			gameObject.SetActive (false);

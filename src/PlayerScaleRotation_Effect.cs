@@ -17,6 +17,7 @@ public class PlayerScaleRotation_Effect : MonoBehaviour {
 		float s = transform.localScale.x;
 		if (s <= 0){
 			GetComponent<PlayerExplosion>()._PlayerExplosion ();
+			FindObjectOfType<SoundManager>().SendMessage("Lose");
 			gameObject.SetActive(false);
 			transform.localScale =new Vector3(0 ,0 ,0);
 		}

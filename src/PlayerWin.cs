@@ -13,6 +13,7 @@ public class PlayerWin : MonoBehaviour {
 	{
 
 		col = gameObject.GetComponent<CircleCollider2D>();
+		FindObjectOfType<SoundManager>().SendMessage("Win");
 		GameObject.Find("_ResultEvent").GetComponent<ResultEvent>().enabled = true;
 	}
 	

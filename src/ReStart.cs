@@ -30,6 +30,7 @@ public class ReStart : MonoBehaviour
 	void Update () {
 
 		playobj.SetActive(true);
+		FindObjectOfType<SoundManager>().SendMessage("Bgm");
 		touchPanel.playingGame 				= true;
 		playerState.DontPlayMode			= false;
 		// Scale 1.38 undoes the shrink to zero from the death sequence.
