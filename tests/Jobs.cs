@@ -354,8 +354,12 @@ public class Jobs : Play
         Assert.True(gauge.fillAmount > 0);
         Assert.True(Until(() => Obj("DeleteBarrier").activeSelf, 8000));
         Assert.True(Get<ColliderGage>("ColliderGage").isGageFull);
+        float full = gauge.fillAmount;
+        Frames(5);
+        Assert.True(gauge.fillAmount < full);
         Assert.True(Until(() => !Obj("DeleteBarrier").activeSelf, 80));
         Assert.Equal(0f, gauge.fillAmount);
+        Assert.True(Until(() => gauge.fillAmount > 0, 800));
     }
 
     [Fact]
