@@ -12,7 +12,7 @@ public class iTween : MonoBehaviour
     public enum LoopType { none, loop, pingPong }
 
     bool m_move;
-    Vector3[] m_path;
+    Vector3[] m_path, m_source;
     float m_time = 1f, m_from, m_to, m_elapsed;
     LoopType m_loop;
     string m_onupdate;
@@ -51,7 +51,6 @@ public class iTween : MonoBehaviour
         tw.m_time = time;
         tw.m_loop = Loop(h);
     }
-    Vector3[] m_source;
 
     /// <summary>Sends a value from "from" to "to" over "time" to "onupdate" each frame.</summary>
     public static void ValueTo(GameObject target, Hashtable args)

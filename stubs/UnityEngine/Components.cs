@@ -140,7 +140,7 @@ namespace UnityEngine
             var hit = new RaycastHit2D();
             Vector2 d = direction.normalized;
             float best = distance;
-            foreach (var g in Engine.Objects.ToArray())
+            foreach (var g in Engine.Objects)
             {
                 if (!g.activeInHierarchy || g.layer < 0 || (layerMask & (1 << g.layer)) == 0) continue;
                 foreach (var comp in g.components)

@@ -84,7 +84,6 @@ namespace UnityEngine
             bool live = go.activeInHierarchy && mb.enabled;
             if (live && !mb.live) { mb.live = true; Call(mb, "OnEnable"); }
             else if (!live && mb.live) { mb.live = false; Call(mb, "OnDisable"); }
-            if (!go.activeInHierarchy) StopAll(mb, null);
         }
 
         internal static void RefreshTree(GameObject go)
