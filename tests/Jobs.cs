@@ -125,6 +125,11 @@ public class Jobs : Play
         Do("click RankingButton");
         Assert.Contains("Open LeaderboardUI", Log);
         Assert.Contains("Leaderboard YOUR_LEADERBOARD_ID: 0", Log);
+        Do("click ResultTitle");
+        Frames(3);
+        int from = Log.Length;
+        Do("click Ranking");
+        Assert.Contains("Leaderboard YOUR_LEADERBOARD_ID: 0", Log.Substring(from));
     }
 
     [Fact]

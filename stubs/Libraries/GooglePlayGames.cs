@@ -1,5 +1,6 @@
 // Replaces Google Play Games (a sign-in and leaderboard service): a plain stand-in. Sign-in
-// answers true; reported scores are kept per board in this process and printed on request.
+// answers true; reported scores are kept per board for the whole process, across scene loads
+// and platform objects, and printed on request.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -9,7 +10,7 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform : ISocialPlatform, ILocalUser
     {
-        readonly Dictionary<string, List<long>> boards = new Dictionary<string, List<long>>();
+        static readonly Dictionary<string, List<long>> boards = new Dictionary<string, List<long>>();
 
         public static void Activate() { Social.Active = new PlayGamesPlatform(); }
         public ILocalUser localUser { get { return this; } }
