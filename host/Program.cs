@@ -5,7 +5,6 @@ using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -34,7 +33,6 @@ public static class Host
         Engine.Out = output.WriteLine;
         Engine.BuildScene = Scenes.Build;
         Engine.HasScene = Scenes.Has;
-        Engine.Errors.Clear();
         Engine.PendingLevel = null;
         Engine.QuitRequested = false;
         UnityEngine.Random.rng = new System.Random(1);
@@ -120,12 +118,11 @@ public static class Host
             if (c is Transform) continue;
             var sb = new StringBuilder("  " + c.GetType().Name);
             if (c is Behaviour b) sb.Append(" enabled=" + b.enabled);
-            for (var t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                {
-                    string v = Plain(f.GetValue(c));
-                    if (v != null) sb.Append(" " + f.Name.Replace("<", "").Replace(">k__BackingField", "") + "=" + v);
-                }
+            foreach (var f in Engine.Fields(c.GetType()))
+            {
+                string v = Plain(f.GetValue(c));
+                if (v != null) sb.Append(" " + f.Name.Replace("<", "").Replace(">k__BackingField", "") + "=" + v);
+            }
             if (c is Renderer r) sb.Append(" texture=" + (r.material.mainTexture == null ? "none" : r.material.mainTexture.name) + " color=" + r.material.color);
             Engine.Log(sb.ToString());
         }

@@ -110,7 +110,7 @@ namespace UnityEngine
             if (c is CircleCollider2D cc) { radius = cc.radius * Math.Max(sx, sy); return; }
             if (c is BoxCollider2D bc) { half = new Vector3(bc.size.x * sx / 2, bc.size.y * sy / 2, 0); return; }
             var pc = (PolygonCollider2D)c;
-            if (pc.points.Length == 0) { half = Vector3.zero; return; }
+            if (pc.points.Length == 0) return;
             float x0 = float.MaxValue, y0 = float.MaxValue, x1 = float.MinValue, y1 = float.MinValue;
             foreach (var p in pc.points) { x0 = Math.Min(x0, p.x); y0 = Math.Min(y0, p.y); x1 = Math.Max(x1, p.x); y1 = Math.Max(y1, p.y); }
             centre += new Vector3((x0 + x1) / 2 * s.x, (y0 + y1) / 2 * s.y, 0);

@@ -13,7 +13,6 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> Behaviours = new List<MonoBehaviour>();
         internal static readonly List<Routine> Routines = new List<Routine>();
         internal static readonly List<Object> DestroyQueue = new List<Object>();
-        internal static readonly List<string> Errors = new List<string>();
         internal static readonly Dictionary<string, int> Layers = new Dictionary<string, int>();
         internal static Action<string> Out = Console.WriteLine;
         internal static Action<string> BuildScene;
@@ -26,6 +25,14 @@ namespace UnityEngine
         static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
         internal static void Log(string line) { Out(line); }
+
+        /// <summary>A component's own fields, from its class up to the engine's base classes.</summary>
+        internal static IEnumerable<FieldInfo> Fields(Type type)
+        {
+            for (var t = type; t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    yield return f;
+        }
 
         internal static MethodInfo Find(Type t, string name)
         {
@@ -50,9 +57,7 @@ namespace UnityEngine
             catch (TargetInvocationException ex)
             {
                 var inner = ex.InnerException ?? ex;
-                string line = "error: " + mb.GetType().Name + "." + name + ": " + inner.GetType().Name + ": " + inner.Message;
-                Errors.Add(line);
-                Log(line);
+                Log("error: " + mb.GetType().Name + "." + name + ": " + inner.GetType().Name + ": " + inner.Message);
             }
             return true;
         }
@@ -121,9 +126,7 @@ namespace UnityEngine
             catch (Exception ex)
             {
                 r.done = true;
-                string line = "error: " + r.owner.GetType().Name + " coroutine: " + ex.GetType().Name + ": " + ex.Message;
-                Errors.Add(line);
-                Log(line);
+                Log("error: " + r.owner.GetType().Name + " coroutine: " + ex.GetType().Name + ": " + ex.Message);
                 return;
             }
             if (!more) { r.done = true; return; }
@@ -182,7 +185,7 @@ namespace UnityEngine
                 {
                     foreach (var c in g.components.ToArray())
                     {
-                        if (c is MonoBehaviour mb) { if (mb.awoken) Call(mb, "OnDestroy"); StopAll(mb, null); Behaviours.Remove(mb); }
+                        if (c is MonoBehaviour mb) Teardown(mb);
                         c.destroyed = true;
                     }
                     g.destroyed = true;
@@ -191,10 +194,17 @@ namespace UnityEngine
             }
             else if (o is Component c)
             {
-                if (c is MonoBehaviour mb) { if (mb.live) Call(mb, "OnDisable"); if (mb.awoken) Call(mb, "OnDestroy"); StopAll(mb, null); Behaviours.Remove(mb); }
+                if (c is MonoBehaviour mb) { if (mb.live) Call(mb, "OnDisable"); Teardown(mb); }
                 c.gameObject.components.Remove(c);
                 c.destroyed = true;
             }
+        }
+
+        static void Teardown(MonoBehaviour mb)
+        {
+            if (mb.awoken) Call(mb, "OnDestroy");
+            StopAll(mb, null);
+            Behaviours.Remove(mb);
         }
 
         /// <summary>Destroys every object not kept across loads, then builds the named scene.</summary>

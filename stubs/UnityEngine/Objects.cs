@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -67,9 +66,7 @@ namespace UnityEngine
 
         static void CopyFields(Component a, Component b, Dictionary<object, object> map)
         {
-            for (var t = a.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    f.SetValue(b, Remap(f.GetValue(a), map));
+            foreach (var f in Engine.Fields(a.GetType())) f.SetValue(b, Remap(f.GetValue(a), map));
             if (a is Behaviour ba) ((Behaviour)b).m_enabled = ba.m_enabled;
         }
 
