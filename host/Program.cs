@@ -112,7 +112,7 @@ public static class Host
 
     static void Show(GameObject go)
     {
-        Engine.Log(go.name + " active=" + go.activeInHierarchy + " position=" + go.transform.position + " scale=" + go.transform.localScale);
+        Engine.Log(go.name + " active=" + go.activeInHierarchy + " position=" + go.transform.position + " rotation=" + go.transform.eulerAngles + " scale=" + go.transform.localScale);
         foreach (var c in go.GetComponents())
         {
             if (c is Transform) continue;

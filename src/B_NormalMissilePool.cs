@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -23,7 +24,7 @@ public class B_NormalMissilePool : MonoBehaviour
 		return _instance;
 	}
 
-	void Start ()
+	IEnumerator Start ()
 	{	  
 		if(_instance == null)
 		{
@@ -43,11 +44,10 @@ public class B_NormalMissilePool : MonoBehaviour
 
 		for (int i = 0 ; i < missilePoolSize ; i ++)
 		{
-			// If paused during setup the loop stops early, leaving later slots null for readers
-			// that walk the full size.
-			if(pauseSprite.isPause)
+			// If paused during setup, filling waits here and goes on once play resumes.
+			while(pauseSprite.isPause)
 			{
-				return;
+				yield return null;
 			}
 
 			_bossMissilePool[i] = Instantiate(missileObj) as GameObject;

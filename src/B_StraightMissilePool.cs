@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -23,7 +24,7 @@ public class B_StraightMissilePool : MonoBehaviour
 		return _instance;
 	}
 
-	void Start ()
+	IEnumerator Start ()
 	{	  
 		if(_instance == null)
 		{
@@ -35,16 +36,16 @@ public class B_StraightMissilePool : MonoBehaviour
 		}
 
 
-		// A pause during setup leaves the remaining slots null.
+		// A pause during setup holds the filling until play resumes.
 		P_PauseButton pauseSprite = spritePause.GetComponent<P_PauseButton> ();
 
 		_bossMissilePool = new GameObject[_missilePoolSize];
 
 		for (int i = 0 ; i < missilePoolSize ; i ++)
 		{
-			if(pauseSprite.isPause)
+			while(pauseSprite.isPause)
 			{
-				return;
+				yield return null;
 			}
 
 			_bossMissilePool[i] = Instantiate(missileObj) as GameObject;

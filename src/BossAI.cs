@@ -388,7 +388,7 @@ public class BossAI : MonoBehaviour
 					}
 					// posAfterDelayTime only grows while the gun is stopped after its first start,
 					// so this restarts firing after the pause.
-					if(posAfterDelayTime[i] >= posAfterDelayMax[i])
+					if(posStartCheck[i] && !posShotCheck[i] && posAfterDelayTime[i] >= posAfterDelayMax[i])
 					{
 						transform.FindChild("MissileFirePos"+(i+1)).gameObject.SetActive(true);
 						transform.FindChild("MissileFirePos"+(i+1)).GetComponent<UbhShotCtrl>().StartShotRoutine();
@@ -423,19 +423,20 @@ public class BossAI : MonoBehaviour
 					if(posToggle[i])
 					{
 						transform.FindChild("MissileFirePos"+(i+1)).gameObject.SetActive(false);
+						// Destroyed at once, so a second slot with the same prefab finds its own clone.
 						switch(posSize[i])
 						{
 						case 0:
-							Destroy(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern1[i].name).gameObject);
+							DestroyImmediate(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern1[i].name).gameObject);
 							break;
 						case 1:
-							Destroy(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern1[i].name).gameObject);
-							Destroy(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern2[i].name).gameObject);
+							DestroyImmediate(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern1[i].name).gameObject);
+							DestroyImmediate(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern2[i].name).gameObject);
 							break;
 						case 2:
-							Destroy(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern1[i].name).gameObject);
-							Destroy(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern2[i].name).gameObject);
-							Destroy(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern3[i].name).gameObject);
+							DestroyImmediate(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern1[i].name).gameObject);
+							DestroyImmediate(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern2[i].name).gameObject);
+							DestroyImmediate(transform.FindChild("MissileFirePos"+(i+1)).transform.Find(posShotPattern3[i].name).gameObject);
 							break;
 						}
 					}
@@ -457,9 +458,9 @@ public class BossAI : MonoBehaviour
 				// just completed, the boss has crossed into a new band and restarts at phase 1.
 				// Otherwise the phase rotates 1, 2, 3, 1.
 				if( (!bossStep[0] && _bossHp.fillAmount <= 1 && _bossHp.fillAmount >= 0.75f) ||
-				    (!bossStep[1] && _bossHp.fillAmount <= 0.75f && _bossHp.fillAmount >= 0.5f) ||
-				    (!bossStep[2] && _bossHp.fillAmount <= 0.5f && _bossHp.fillAmount >= 0.25f) ||
-				    (!bossStep[3] && _bossHp.fillAmount <= 0.25f && _bossHp.fillAmount >= 0f))
+				    (!bossStep[1] && _bossHp.fillAmount < 0.75f && _bossHp.fillAmount >= 0.5f) ||
+				    (!bossStep[2] && _bossHp.fillAmount < 0.5f && _bossHp.fillAmount >= 0.25f) ||
+				    (!bossStep[3] && _bossHp.fillAmount < 0.25f && _bossHp.fillAmount >= 0f))
 				{
 					phase = 1;
 				}
@@ -555,9 +556,8 @@ public class BossAI : MonoBehaviour
 		Vector3 start = transform.position;
 		Vector3 dest = wayPoints.GetDirection(transform);
 		Vector3 direction = dest - start;
-		// Time.timeScale is applied on top of deltaTime, which already includes it, so a slowdown
-		// has a squared effect on speed.
-		transform.position += direction * Time.deltaTime * Time.timeScale*moveSpeed;
+		// deltaTime already includes Time.timeScale, so a slowdown slows the move by that factor.
+		transform.position += direction * Time.deltaTime*moveSpeed;
 
 	}
 	IEnumerator TimeRate()
@@ -570,7 +570,7 @@ public class BossAI : MonoBehaviour
 		Vector3 dest = StartWay.GetDirection(transform);
 		Vector3 direction = dest - start;
 		// Entry movement ignores moveSpeed and always uses factor 1.
-		transform.position += direction * Time.deltaTime * Time.timeScale;
+		transform.position += direction * Time.deltaTime;
 	}
 	
 	public bool bossdown = false;

@@ -137,7 +137,7 @@ public class BossAI_Effect : MonoBehaviour
 			if(stateTime>=5f)
 			{
 				pos2.gameObject.SetActive(true);
-				pos2.gameObject.SetActive(false);
+				pos1.gameObject.SetActive(false);
 				if(stateTime>=8f)
 				{
 					pos2.gameObject.SetActive(false);
@@ -208,9 +208,9 @@ public class BossAI_Effect : MonoBehaviour
 		Vector3 startposition = transform.position;
 		Vector3 waypoint = wayPoints.GetDirection (transform);
 		Vector3 del = waypoint - startposition;
-		// Each frame covers deltaTime × timeScale of the remaining offset, about 1/60 of it at 60
-		// fps and timeScale 1. The approach slows as the waypoint nears.
-		transform.position += del * Time.deltaTime * Time.timeScale;
+		// Each frame covers deltaTime (already scaled by timeScale) of the remaining offset, about
+		// 1/60 of it at 60 fps and timeScale 1. The approach slows as the waypoint nears.
+		transform.position += del * Time.deltaTime;
 		
 		// The tilt follows the offset: 1 unit of x gives -10 degrees of yaw, and 1 unit of y gives
 		// 6 degrees of pitch.
@@ -229,6 +229,6 @@ public class BossAI_Effect : MonoBehaviour
 		Vector3 startposition = transform.position;
 		Vector3 waypoint = StartWay.GetDirection (transform);
 		Vector3 del = waypoint - startposition;
-		transform.position += del * Time.deltaTime * Time.timeScale;
+		transform.position += del * Time.deltaTime;
 	}
 }

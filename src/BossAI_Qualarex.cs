@@ -134,7 +134,7 @@ public class BossAI_Qualarex : MonoBehaviour
 			if(stateTime >= 5)
 			{
 				pos2.gameObject.SetActive(true);
-				pos2.gameObject.SetActive(false);
+				pos1.gameObject.SetActive(false);
 				if(stateTime >= 8)
 				{
 					pos2.gameObject.SetActive(false);
@@ -212,9 +212,8 @@ public class BossAI_Qualarex : MonoBehaviour
 		
 		Vector3 movedir = dir - parents;
 		// Each frame the boss moves by the full gap to the waypoint times deltaTime, so it slows
-		// down as it gets closer. Time.timeScale is applied on top of deltaTime, so the
-		// slow-motion factor counts twice.
-		transform.position +=  movedir * Time.deltaTime*Time.timeScale;
+		// down as it gets closer. deltaTime already includes the slow-motion factor.
+		transform.position +=  movedir * Time.deltaTime;
 		
 	}
 
@@ -232,7 +231,7 @@ public class BossAI_Qualarex : MonoBehaviour
 		
 		Vector3 dir = StartWay.GetDirection(transform);
 		Vector3 movedir = dir - parents;
-		transform.position +=  movedir * Time.deltaTime*Time.timeScale;
+		transform.position +=  movedir * Time.deltaTime;
 
 	}
 

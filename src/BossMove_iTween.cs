@@ -7,6 +7,7 @@ using UnityEngine;
 public class BossMove_iTween : MonoBehaviour {
 
     private LaserBeam hpState;
+    private bool isMoving;
 
 	// Use this for initialization
 	void Start () 
@@ -17,10 +18,10 @@ public class BossMove_iTween : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
     {
-        // Starts the move only while the boss health bar is at least 99% full; as written this
-        // condition is checked again every frame.
-        if (hpState.bossHp.fillAmount >= 0.99f)
+        // Starts the move once, on the first frame the boss health bar is at least 99% full.
+        if (!isMoving && hpState.bossHp.fillAmount >= 0.99f)
         {
+            isMoving = true;
             Hashtable hash = new Hashtable();
             hash.Add("Path", iTweenPath.GetPath("My Path1"));
 

@@ -34,7 +34,7 @@ public class CameraControl : MonoBehaviour {
         this.transform.position += (dir * Time.deltaTime / 5);
 
         // A new TimeRate starts every frame. The first to finish, one second in, resets the camera
-        // to (0,0,-10) at size 4 and disables this component.
+        // to (0,0,-10) at size 4, disables this component and stops the others.
         StartCoroutine("TimeRate");
     }
 
@@ -44,5 +44,6 @@ public class CameraControl : MonoBehaviour {
         this.transform.position = new Vector3(0, 0, -10);
         camera.orthographicSize = 4f;
         GetComponent<CameraControl>().enabled = false;
+        StopCoroutine("TimeRate");
     }
 }

@@ -75,7 +75,7 @@ public class ColliderGage : MonoBehaviour {
         {
             AddTime += Time.deltaTime;
             
-            Vector3 dir = missilePosition - this.transform.position;
+            Vector3 dir = missilePostion - this.transform.position;
 
             dir.z = 0;
             
@@ -92,16 +92,17 @@ public class ColliderGage : MonoBehaviour {
 
     void Update()
     {
-        // While full, the gauge drains at 1 per second and the barrier stays active. Reaching
-        // empty resets the counter and so re-opens filling.
+        // While full, the gauge drains at 1 per second and the barrier stays active; the barrier
+        // sound plays once, as it turns full. Reaching empty resets the counter and so re-opens
+        // filling.
         if (deltaTime >= 1f)
         {
+            if (!_isGagefull) audio.PlayOneShot(barrierSound);
             _isGagefull = true;
 
             GageBar.fillAmount -= Time.deltaTime;
             _deleteBarrier.deleteBarrier.SetActive(true);
             playerBarrier.emit = true;
-            audio.PlayOneShot(barrierSound);
 
             if (GageBar.fillAmount <= 0f)
             {

@@ -32,13 +32,13 @@ public class FrameMaker : L_Singleton<FrameMaker>
             return;
         }
         // 지불할 재화가 충분하지 않다면
-        if (MGR_Data.GetInstance().coin <= m_nSeletedFramePrice )
+        if (MGR_Data.GetInstance().coin < m_nSeletedFramePrice )
         {
             return;
         }
 
 
-        if (MGR_Data.GetInstance().matarials <= m_nSeletedFrameMatarials)
+        if (MGR_Data.GetInstance().matarials < m_nSeletedFrameMatarials)
         {
             return;
         }

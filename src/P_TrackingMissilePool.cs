@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -23,7 +24,7 @@ public class P_TrackingMissilePool : MonoBehaviour
 
 
 	// Use this for initialization
-	void Start () 
+	IEnumerator Start () 
 	{
 
 		if(_instance == null)
@@ -40,11 +41,10 @@ public class P_TrackingMissilePool : MonoBehaviour
 		_missilePool = new GameObject[_missilePoolSize];
 		for(int i = 0 ; i < missilePoolSize ; i ++)
 		{
-			// Stopping here leaves later entries null while missilePoolSize still reports the full
-			// count.
-			if(pauseSprite.isPause)
+			// While paused, filling waits here and goes on once play resumes.
+			while(pauseSprite.isPause)
 			{
-				return;
+				yield return null;
 			}
 
 		 	_missilePool[i] = Instantiate(missileObj) as GameObject;

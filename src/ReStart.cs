@@ -16,6 +16,8 @@ public class ReStart : MonoBehaviour
 
 	public GameObject		wave;
 
+	private bool			revived;
+
 	void Start()
 	{
 		touchPanel				= GameObject.Find("_TouchPanel").GetComponent<TouchPanel_test>();                                                       // 터치 패널에 접근할 수 있게 레퍼런스 잡아줌
@@ -35,6 +37,7 @@ public class ReStart : MonoBehaviour
 		playerState.DontPlayMode			= false;
 		// Scale 1.38 undoes the shrink to zero from the death sequence.
 		playobj.transform.localScale 		= new Vector3(1.38f,1.38f,1.38f);
+		revived								= true;
 		GetComponent<ReStart>().enabled 	= false;
 		po.enabled							= true;
 
@@ -43,6 +46,9 @@ public class ReStart : MonoBehaviour
 
 	void OnDisable()	// 코인패널 사라진 뒤
 	{
+		// Start's own disable is not a revival, so it fires no wave.
+		if (!revived) return;
+
 		GameObject waveObj = Instantiate (wave) as GameObject;
 
 		waveObj.transform.position = gameObject.transform.position;

@@ -71,9 +71,8 @@ public class TouchPanel : MonoBehaviour {
 
 	public void OnMouseUp()
 	{
-		// Only one small step toward level is taken on release; the tilt is not set straight to
-		// zero.
-		player.rotation = Quaternion.Lerp(maxPlayerAngle, Quaternion.Euler(0, 0, 0 ), Time.deltaTime * rotationSpeed );
+		// The release sets the tilt straight back to level.
+		player.rotation = Quaternion.Euler(0, 0, 0 );
 		m_isMouseDown = false;
 	}
 }

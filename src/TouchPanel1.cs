@@ -58,12 +58,17 @@ public class TouchPanel1 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// With no OnMouseUp in this class, the drag, once started, never ends.
+	/// The drag lasts from here until OnMouseUp.
 	/// </summary>
 	public void OnMouseDown()
 	{
 		m_vNewPlayerPos = m_Player.transform.position;
 		m_vOriginalMousePos = Camera.main.ScreenToViewportPoint(Input.mousePosition);
 		m_isMouseDown = true;
+	}
+
+	public void OnMouseUp()
+	{
+		m_isMouseDown = false;
 	}
 }

@@ -98,7 +98,7 @@ public class TouchPanel_test : MonoBehaviour
 			return;
 		}
 		//タッチを外したら機体の傾きをもとに戻す	
-		player.rotation = Quaternion.Lerp(maxPlayerAngle, Quaternion.Euler(0, 0, 0 ), Time.deltaTime * rotationSpeed );
+		player.rotation = Quaternion.Euler(0, 0, 0 );
 		m_isMouseDown = false;
 	}
 }

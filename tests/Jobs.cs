@@ -220,10 +220,17 @@ public class Jobs : Play
         Assert.Equal(0.5f, At("_Player").x, 3);
         Assert.Equal(-2.4f, At("_Player").y, 3);
         Assert.NotEqual(0f, Obj("_Player/Player").transform.rotation.y);
+        Do("release _TouchPanel");
+        Assert.Equal(0f, Obj("_Player/Player").transform.rotation.y);
         Start("Showcase");
         Frames(2);
         Do("mouse 360 640", "press TouchPanel", "mouse 420 640", "frames 1");
         Assert.Equal(0.5f, At("_Player").x, 3);
+        Assert.NotEqual(0f, Obj("_Player/Player").transform.rotation.y);
+        Do("release TouchPanel");
+        Assert.Equal(0f, Obj("_Player/Player").transform.rotation.y);
+        Do("mouse 360 640", "press TouchPanel1", "mouse 420 640", "frames 3", "release TouchPanel1", "mouse 100 640", "frames 30");
+        Assert.InRange(At("_Player").x, 0.5f, 0.6f);
     }
 
     [Fact]
@@ -303,6 +310,7 @@ public class Jobs : Play
         Assert.True(Obj("_Boss/MissileFirePos1").activeSelf);
         Assert.True(Until(() => Show("_Boss").Contains("bossState=ATTACKR"), 400));
         Assert.False(Obj("_Boss/MissileFirePos1").activeSelf);
+        Assert.True(Until(() => Obj("_Boss/MissileFirePos2").activeSelf, 310));
         Start("Showcase");
         Frames(30);
         var mover = At("BossMover");
@@ -313,6 +321,9 @@ public class Jobs : Play
         Assert.True(Until(() => Show("_Boss").Contains("bossState=MOVE"), 400));
         Frames(1);
         Assert.Contains("nowIndex=1", Show("ShowcaseEnemy"));
+        Assert.True(Until(() => Show("_Boss").Contains("bossState=ATTACKR"), 10));
+        Assert.True(Until(() => Obj("_Boss/MissileFirePos2").activeSelf, 310));
+        Assert.True(Until(() => At("BossMover").y > 2.9f, 1300));
     }
 
     [Fact]
@@ -347,6 +358,12 @@ public class Jobs : Play
         Start("Play");
         Frames(14);
         Assert.True(Obj("MGR_Missile/Missile0").activeSelf);
+        Start("MainPlay");
+        int from = Log.Length;
+        Do("click PauseButton", "frames 5", "click PauseButton", "frames 14");
+        Assert.True(Obj("P_TrackingMissilePool/Missile_0").activeSelf);
+        Assert.NotNull(Obj("P_TrackingMissilePool/Missile_9"));
+        Assert.DoesNotContain("NullReferenceException", Log.Substring(from));
     }
 
     [Fact]
@@ -363,6 +380,7 @@ public class Jobs : Play
         Frames(5);
         Assert.True(gauge.fillAmount < full);
         Assert.True(Until(() => !Obj("DeleteBarrier").activeSelf, 80));
+        Assert.Equal(1, Get<AudioSource>("ColliderGage").oneShots);
         Assert.Equal(0f, gauge.fillAmount);
         Assert.True(Until(() => gauge.fillAmount > 0, 800));
     }
@@ -423,7 +441,7 @@ public class Jobs : Play
         Assert.True(Obj("_Player").activeSelf);
         Assert.Equal(1.38f, Obj("_Player").transform.localScale.x);
         Assert.True(Get<PO>("PowerOverwhelming").enabled);
-        Assert.Equal(2, Log.Split("Detonator: Wave(Clone) explodes").Length - 1);
+        Assert.Equal(1, Log.Split("Detonator: Wave(Clone) explodes").Length - 1);
         Start("Title");
         Frames(1);
         Do("click RankingMode");

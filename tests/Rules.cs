@@ -9,7 +9,7 @@ public class Rules : Play
     bool State(string state) { return Show("_Boss").Contains("bossState=" + state); }
 
     [Fact]
-    public void BossBandEdgesPickTheUpperBand()
+    public void BossBandEdgesPickTheUpperBandAndKeepThePhaseTurning()
     {
         Start("MainPlay");
         Frames(1);
@@ -19,12 +19,28 @@ public class Rules : Play
         Assert.Contains("bossStep=[True, False, False, False]", Show("_Boss"));
         Assert.NotNull(Obj("MissileFirePos1/Pattern_hp100_75_P1"));
         Assert.True(Until(() => State("TERM"), 400));
+        Assert.Contains("phase=2", Show("_Boss"));
         Hp.fillAmount = 0.5f;
         Assert.True(Until(() => State("SHOT"), 200));
         Frames(1);
         Assert.Contains("bossStep=[False, True, False, False]", Show("_Boss"));
-        Assert.Contains("phase=1", Show("_Boss"));
-        Assert.NotNull(Obj("MissileFirePos2/Pattern_hp75_50_P1"));
+        Assert.NotNull(Obj("MissileFirePos3/Pattern_hp75_50_P2"));
+        Assert.True(Until(() => State("TERM"), 400));
+        Assert.Contains("phase=3", Show("_Boss"));
+    }
+
+    [Fact]
+    public void GunWithNoPauseStillWaitsItsStartDelay()
+    {
+        Start("MainPlay");
+        var data = Get<BossData>("_Boss");
+        data.hp100_75_P1_Pos_StartDelay[0] = 1f;
+        data.hp100_75_P1_Pos_AfterDelay[0] = 0f;
+        Assert.True(Until(() => State("SHOT")));
+        Frames(30);
+        Assert.False(Obj("_Boss/MissileFirePos1").activeSelf);
+        Frames(35);
+        Assert.True(Obj("_Boss/MissileFirePos1").activeSelf);
     }
 
     [Fact]
@@ -170,27 +186,27 @@ public class Rules : Play
     }
 
     [Fact]
-    public void CreateRefusesAnEqualAmountAndPaysAbove()
+    public void CreateRefusesLessAndPaysAnEqualAmount()
     {
         Start("Lobby");
         Frames(1);
         Do("click Frame", "click UICreate/FrameItme_1");
         Frames(20);
         var data = MGR_Data.GetInstance();
-        data.coin = 100;
+        data.coin = 99;
         data.matarials = 50;
         Do("click UICreate/Create");
         Frames(20);
-        data.coin = 101;
-        data.matarials = 10;
+        data.coin = 100;
+        data.matarials = 9;
         Do("click UICreate/Create");
         Frames(20);
         Assert.DoesNotContain("made", Log);
-        data.matarials = 11;
+        data.matarials = 10;
         Do("click UICreate/Create");
         Frames(20);
         Assert.Contains("Frame 1 made", Log);
-        Assert.Equal(1, data.coin);
-        Assert.Equal(1, data.matarials);
+        Assert.Equal(0, data.coin);
+        Assert.Equal(0, data.matarials);
     }
 }

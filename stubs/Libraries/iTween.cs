@@ -29,7 +29,7 @@ public class iTween : MonoBehaviour
     }
     static LoopType Loop(Hashtable h) { return h.ContainsKey("looptype") ? (LoopType)h["looptype"] : LoopType.none; }
 
-    /// <summary>Moves along "path" over "time"; a different move on the object replaces the running one.</summary>
+    /// <summary>Moves along "path" over "time"; a move with other arguments (a new path array is another) replaces the running one.</summary>
     public static void MoveTo(GameObject target, Hashtable args)
     {
         var h = Lower(args);
@@ -39,7 +39,7 @@ public class iTween : MonoBehaviour
         {
             var t = c as iTween;
             if (t == null || !t.m_move || !t.enabled) continue;
-            if (t.m_time == time && t.m_source.SequenceEqual((Vector3[])h["path"])) return;
+            if (t.m_time == time && ReferenceEquals(t.m_source, h["path"])) return;
             t.enabled = false;
             Destroy(t);
         }

@@ -40,9 +40,9 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop, mute, playOnAwake = true, isPlaying;
-        public AudioClip lastOneShot;
+        public int oneShots;
         public void Play() { isPlaying = true; }
-        public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+        public void PlayOneShot(AudioClip clip) { oneShots++; }
     }
 
     public class Camera : Behaviour

@@ -52,7 +52,8 @@ namespace UnityEngine
             var ps = m.GetParameters();
             try
             {
-                m.Invoke(mb, ps.Length == 0 ? null : new[] { hasArg ? arg : null });
+                // A message that returns IEnumerator (Start, say) runs as a coroutine.
+                if (m.Invoke(mb, ps.Length == 0 ? null : new[] { hasArg ? arg : null }) is IEnumerator e) mb.StartCoroutine(e);
             }
             catch (TargetInvocationException ex)
             {

@@ -95,6 +95,7 @@ namespace UnityEngine
             if (obj == null || Engine.DestroyQueue.Contains(obj)) return;
             Engine.DestroyQueue.Add(obj);
         }
+        public static void DestroyImmediate(Object obj) { Engine.DestroyNow(obj); }
 
         public static void DontDestroyOnLoad(Object target)
         {
