@@ -40,9 +40,7 @@ public class B_DelayCircleMissile : MonoBehaviour
 
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		string objTag = other.gameObject.name;
-		
-		if(objTag.Contains("DestroyZone"))		
+		if(other.gameObject.name.Contains("DestroyZone"))		
 		{
 			// Reset before pooling, so a reused bullet again starts with the backward drift.
 			speed = -5.0f;

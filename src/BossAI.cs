@@ -526,11 +526,9 @@ public class BossAI : MonoBehaviour
 				// after about 11 seconds.
 				transform.localScale -= new Vector3(0.09f * Time.deltaTime, 0.09f * Time.deltaTime, 0.09f * Time.deltaTime);
 				
-				float test = transform.localScale.x;
-
 				GetComponent<BossExplosion>().enabled= true;
 				// Only the x scale is tested; all axes shrink at the same rate.
-				if(test<= 0f)				
+				if(transform.localScale.x<= 0f)				
 				{
 					GetComponent<BossExplosion>().LastExplosion();
 					GetComponent<BossExplosion>().enabled = false;

@@ -187,9 +187,8 @@ public class BossAI_Effect : MonoBehaviour
 			transform.eulerAngles = new Vector3(0, rotation, 0);
 			// At 0.09 per second, a scale of 1 reaches zero after about 11 seconds.
 			transform.localScale -= new Vector3(0.09f*Time.deltaTime,0.09f*Time.deltaTime,0.09f*Time.deltaTime);
-			float s = transform.localScale.x;
 			GetComponent<BossExplosion>().enabled = true;
-			if (s <= 0){
+			if (transform.localScale.x <= 0){
 
 				GetComponent<BossExplosion>().LastExplosion ();
 				GetComponent<BossExplosion>().enabled = false;

@@ -184,8 +184,7 @@ public class BossAI_Qualarex : MonoBehaviour
 			// The boss shrinks by 0.09 scale units per second. Example: from scale 1 it reaches 0
 			// in about 11 s.
 			transform.localScale -= new Vector3(0.09f*Time.deltaTime,0.09f*Time.deltaTime,0.09f*Time.deltaTime);
-			float bi = transform.localScale.x;
-			if ( bi<=0)
+			if (transform.localScale.x<=0)
 			{
 				gameObject.SetActive(false);
 				// The scale is pinned at zero because the last subtraction can go below zero.

@@ -83,7 +83,6 @@ public class LaserBeam : MonoBehaviour
             line.enabled = true;
             while (Input.GetButton("Fire1"))
             {//버튼을 누르고 있는 동안 실행, 초당 레이저 데미지(기본 0.03) 만큼 보스의 ui 체력바를 줄임
-                Vector2 ray = this.transform.position;
                 Ray2D ray2D = new Ray2D(this.transform.position, Vector3.up);
                 // A ray of up to 100 units is cast straight up and checked against the BOSS layer
                 // only.

@@ -62,8 +62,6 @@ public class LaserBeam_Effect : MonoBehaviour
 				line.enabled = true;
 		
 				while (Input.GetButton ("Fire1")) {
-						Vector2 ray = transform.position;
-						
 						Ray2D ray2D = new Ray2D ((Vector2)transform.position, Vector2.up);
 						
 						// The ray tests only the BOSS layer, out to 100 units.

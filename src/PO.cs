@@ -15,9 +15,7 @@ public class PO : MonoBehaviour {
         // component disables itself.
         transform.localScale += new Vector3(10 * Time.deltaTime, 10 * Time.deltaTime, 10 * Time.deltaTime);
 
-        float poScale = transform.localScale.x;
-
-        if (poScale >= 9f)
+        if (transform.localScale.x >= 9f)
         {
             GetComponent<PO>().enabled = false;
         }

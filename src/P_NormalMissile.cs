@@ -47,9 +47,7 @@ public class P_NormalMissile : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		string objTag = other.gameObject.name;
-
-		if(objTag.Contains("_Boss"))		
+		if(other.gameObject.name.Contains("_Boss"))		
 		{
 			// Reset so a reused missile holds no old position or rotation.
 			gameObject.transform.position = new Vector3 (0, 0, 0);

@@ -29,9 +29,7 @@ public class PlayerScaleRotation : MonoBehaviour
 		
 		
 		
-		float playerScaling = transform.localScale.x;
-		
-		if (playerScaling <= 0) 
+		if (transform.localScale.x <= 0) 
 		{	
 			// 폭발파편
 			GetComponent<PlayerExplosion> ()._PlayerExplosion ();

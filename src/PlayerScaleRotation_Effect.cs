@@ -14,8 +14,7 @@ public class PlayerScaleRotation_Effect : MonoBehaviour {
 		Time.timeScale= 1f;
 		transform.Rotate (speed * Time.deltaTime);
 		transform.localScale -= new Vector3(0.5f*Time.deltaTime,0.5f*Time.deltaTime,0.0f);
-		float s = transform.localScale.x;
-		if (s <= 0){
+		if (transform.localScale.x <= 0){
 			GetComponent<PlayerExplosion>()._PlayerExplosion ();
 			FindObjectOfType<SoundManager>().SendMessage("Lose");
 			gameObject.SetActive(false);

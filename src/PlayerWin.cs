@@ -26,9 +26,7 @@ public class PlayerWin : MonoBehaviour {
 	
 	void OnTriggerEnter2D(Collider2D other)
 	{
-		string objTag = other.gameObject.name;
-		
-		if(objTag.Contains("DestroyZone"))		
+		if(other.gameObject.name.Contains("DestroyZone"))		
 		{
 			gameObject.SetActive(false);
 		}
