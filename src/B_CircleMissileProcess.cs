@@ -11,7 +11,6 @@ public class B_CircleMissileProcess : MonoBehaviour
 	private float angle = 0;
 	private float interval = 0;
 
-	private float pi = 3.1415927f;
 	private float intervalMax = 1f;
 
 	private List<GameObject> livePool = new List<GameObject>();
@@ -44,9 +43,9 @@ public class B_CircleMissileProcess : MonoBehaviour
 				{
 					// Steps of 0.05 pi give up to 40 bullets per full turn; with a pool of 10 a
 					// ring covers only part of the circle.
-					angle += 0.05f * pi;
+					angle += 0.05f * Mathf.PI;
 					
-					if(angle >= 2.05*pi)
+					if(angle >= 2.05*Mathf.PI)
 					{
 						angle = 0;
 
