@@ -30,7 +30,7 @@ public class BossAI_Effect : MonoBehaviour
 	PolygonCollider2D col;
 	private float rotation;
 	
-	private BossAI_Effect.BOSSSTATE bossState = BOSSSTATE.START;
+	private BOSSSTATE bossState = BOSSSTATE.START;
 	private float stateTime;
 	private int attackCount;
 	public	Transform player;

@@ -24,7 +24,7 @@ public class CipherInt
         {
             try
             {
-                return System.Convert.ToInt32(store);
+                return Convert.ToInt32(store);
             }
             catch
             {
@@ -39,7 +39,7 @@ public class CipherInt
         // 中身セット
         set
         {
-            store = value.ToString(); ;
+            store = value.ToString();
             number = value;
 
         }

@@ -62,7 +62,7 @@ public class LaserBeam_Effect : MonoBehaviour
 				line.enabled = true;
 		
 				while (Input.GetButton ("Fire1")) {
-						Ray2D ray2D = new Ray2D ((Vector2)transform.position, Vector2.up);
+						Ray2D ray2D = new Ray2D (transform.position, Vector2.up);
 						
 						// The ray tests only the BOSS layer, out to 100 units.
 						int layMask = 1 << LayerMask.NameToLayer ("BOSS");

@@ -17,11 +17,11 @@ public class UbhAutoScaleGUIText : MonoBehaviour {
     }
 
     void Update() {
-        var widthRate = ((float)Screen.width) / 600.0f;
-        var heightRate = ((float)Screen.height) / 450.0f;
+        var widthRate = Screen.width / 600.0f;
+        var heightRate = Screen.height / 450.0f;
         // Uses the ratio of the smaller pixel dimension; at 1200×900, 900/450 = 2 doubles the
         // font.
         var defaultRate = (Screen.height < Screen.width) ? heightRate : widthRate;
-        this._GuiText.fontSize = (int)((float)_OrgFontSize * (float)defaultRate);
+        this._GuiText.fontSize = (int)(_OrgFontSize * defaultRate);
     }
 }
