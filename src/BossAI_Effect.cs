@@ -213,9 +213,9 @@ public class BossAI_Effect : MonoBehaviour
 		
 		// The tilt follows the offset: 1 unit of x gives -10 degrees of yaw, and 1 unit of y gives
 		// 6 degrees of pitch.
-		float Pos = del.x * -10.0f;
-		float Rot = del.y * 6.0f;
-		transform.eulerAngles = new Vector3 (Rot, Pos, 0.0f);
+		float yaw = del.x * -10.0f;
+		float pitch = del.y * 6.0f;
+		transform.eulerAngles = new Vector3 (pitch, yaw, 0.0f);
 	}
 	
 	IEnumerator TimeRate()

@@ -204,12 +204,12 @@ public class BossAI_Qualarex : MonoBehaviour
 		if(bossState == BOSSSTATE.ATTACKL || bossState==BOSSSTATE.ATTACKR)
 			return;
 		
-		Vector3 parents = transform.position;
+		Vector3 position = transform.position;
 
 		//positionの移動		
-		Vector3 dir = wayPoints.GetDirection(transform);
+		Vector3 waypoint = wayPoints.GetDirection(transform);
 		
-		Vector3 movedir = dir - parents;
+		Vector3 movedir = waypoint - position;
 		// Each frame the boss moves by the full gap to the waypoint times deltaTime, so it slows
 		// down as it gets closer. deltaTime already includes the slow-motion factor.
 		transform.position +=  movedir * Time.deltaTime;
@@ -224,12 +224,12 @@ public class BossAI_Qualarex : MonoBehaviour
 	
 	private void StartMove()
 	{
-		Vector3 parents = transform.position;
+		Vector3 position = transform.position;
 
 		//positionの移動
 		
-		Vector3 dir = StartWay.GetDirection(transform);
-		Vector3 movedir = dir - parents;
+		Vector3 waypoint = StartWay.GetDirection(transform);
+		Vector3 movedir = waypoint - position;
 		transform.position +=  movedir * Time.deltaTime;
 
 	}

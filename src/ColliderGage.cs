@@ -5,7 +5,7 @@ public class ColliderGage : MonoBehaviour {
 
     float time;
     float checkTime;
-    float deltaTime;
+    float gageValue;
 
     [SerializeField]
     UISprite GageBar;
@@ -44,12 +44,12 @@ public class ColliderGage : MonoBehaviour {
 
         // Once the counter reaches 1, filling stops until Update drains the gauge and resets the
         // counter.
-        if (deltaTime >= 1f) return;
+        if (gageValue >= 1f) return;
 
         time += Time.deltaTime;
         // The last frame's time becomes the duration of the effect coroutine started above.
         checkTime = time;
-        deltaTime += (time * 0.1f);
+        gageValue += (time * 0.1f);
         GageBar.fillAmount += (time * 0.1f);
         time = 0f;
     }
@@ -95,7 +95,7 @@ public class ColliderGage : MonoBehaviour {
         // While full, the gauge drains at 1 per second and the barrier stays active; the barrier
         // sound plays once, as it turns full. Reaching empty resets the counter and so re-opens
         // filling.
-        if (deltaTime >= 1f)
+        if (gageValue >= 1f)
         {
             if (!_isGagefull) audio.PlayOneShot(barrierSound);
             _isGagefull = true;
@@ -107,7 +107,7 @@ public class ColliderGage : MonoBehaviour {
             if (GageBar.fillAmount <= 0f)
             {
                 _isGagefull = false;
-                deltaTime = 0f;
+                gageValue = 0f;
                 _deleteBarrier.deleteBarrier.SetActive(false);
                 playerBarrier.emit = false;
             }

@@ -12,12 +12,12 @@ public class TouchPanel1 : MonoBehaviour {
 	private Vector3 m_vOriginalMousePos = new Vector3(0, 0, 0);
 	
 	//test
-	private Vector3 test1;
-	private Vector3 test2;
+	private Vector3 nowPlayerPos;
+	private Vector3 targetPlayerPos;
 	private Vector3 dir;
 	private float time = 0f;
-	private Quaternion target;
-	private Quaternion target2;
+	private Quaternion targetAngle;
+	private Quaternion nowAngle;
 	private bool m_isMouseDown = false;
 	// Use this for initialization
 	void Start () {
@@ -33,13 +33,13 @@ public class TouchPanel1 : MonoBehaviour {
 		}
 		if (m_isMouseDown)
 		{
-			test1 = m_Player.transform.position ;
+			nowPlayerPos = m_Player.transform.position ;
 			m_vNowMousePos = Camera.main.ScreenToViewportPoint(Input.mousePosition);
 			// The offset here is not scaled by a sensitivity value, so moving one screen width
 			// equals one world unit.
 			m_vNewMousePos = m_vNowMousePos - m_vOriginalMousePos;
-			test2 = m_vNewPlayerPos + m_vNewMousePos;
-			dir = test2-test1;
+			targetPlayerPos = m_vNewPlayerPos + m_vNewMousePos;
+			dir = targetPlayerPos-nowPlayerPos;
 			dir.z = 0;
 			
 			
@@ -49,10 +49,10 @@ public class TouchPanel1 : MonoBehaviour {
 			// eases it in rather than snapping it there.
 			m_Player.transform.position += dir * 10 * Time.deltaTime;
 			// The tilt is 100 degrees per unit of remaining gap and is not clamped.
-			target = Quaternion.Euler( 0, -dir.x * 100, 0);
-			target2 = m_Player.transform.rotation;
+			targetAngle = Quaternion.Euler( 0, -dir.x * 100, 0);
+			nowAngle = m_Player.transform.rotation;
 			
-			m_Player.transform.rotation = Quaternion.Lerp(target2, target, Time.deltaTime);
+			m_Player.transform.rotation = Quaternion.Lerp(nowAngle, targetAngle, Time.deltaTime);
 			
 		}
 	}
